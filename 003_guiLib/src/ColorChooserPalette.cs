@@ -11,4 +11,34 @@ namespace guiLib
 
 	public enum SelectionMode { SingleColor, TwoColors };
 
+	/// <summary>
+	/// Base of the palettes: a control that reports a picked colour with a ColorEventArgs.
+	/// </summary>
+	public class ColorChooserPalette : UserControl
+	{
+		public virtual event System.EventHandler ColorSelected;
+	}
+
+	public class ColorEventArgs : System.EventArgs
+	{
+		private Color color;
+		private MouseButtons button;
+
+		public ColorEventArgs(Color color, MouseButtons button)
+		{
+			this.color = color;
+			this.button = button;
+		}
+
+		public Color Color
+		{
+			get { return color; }
+		}
+
+		public MouseButtons Button
+		{
+			get { return button; }
+		}
+	}
+
 }

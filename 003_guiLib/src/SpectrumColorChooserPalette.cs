@@ -13,9 +13,10 @@ namespace guiLib
 
 		public SpectrumColorChooserPalette()
 		{
+			// Set before InitializeComponent, whose layout can already resize the picture box.
+			getColorPalette = new ColorPaletteDelegate(CP_PINKtoYELLOW);
 			InitializeComponent();
 
-			getColorPalette = new ColorPaletteDelegate(CP_PINKtoYELLOW);
 			UpdateColorPalette();
 		}
 

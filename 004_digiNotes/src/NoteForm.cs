@@ -62,7 +62,7 @@ namespace digiNotes
             // 32 px of the collapsed bar is left for its close button.
             noteStateSmalltitleLabel.MaximumSize = new Size(noteStateSmallPanel.Width - 32, noteStateSmalltitleLabel.Height);
             toolStripColorChooser.ColorChooser.ColorSelected += new EventHandler(ColorChooser_ColorSelected);
-            toolStripColorChooser.ColorChooser.SelectionMode = guiLib.SelectionMode.ColorSelection;
+            toolStripColorChooser.ColorChooser.SelectionMode = guiLib.SelectionMode.SingleColor;
             toolStripColorChooser.ColorChooser.ColorLeftMouseButton = BackColor;
             
             opacityToolStripTrackBar.TrackBar.TickStyle = TickStyle.None;

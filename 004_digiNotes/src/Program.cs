@@ -30,7 +30,7 @@ namespace digiNotes
                 {
                     Application.SetCompatibleTextRenderingDefault(true);
 
-                    using (pipeServer = new NamedPipeServerStream("digiNotes_com", PipeDirection.In, 1, PipeTransmissionMode.Message))
+                    using (pipeServer = new NamedPipeServerStream("digiNotes_com", PipeDirection.In, 1, PipeTransmissionMode.Byte))
                     {
                         if (Environment.OSVersion.Version.Major == 6 &&
                             Environment.OSVersion.Version.Minor == 1)
@@ -58,6 +58,8 @@ namespace digiNotes
                             clientStream.WriteByte(0);
                             clientStream.Close();
                         }
+                        // the listener reads the byte and closes the pipe before it is disposed here
+                        serv.Join();
                     }
                 }
                 else
