@@ -52,6 +52,10 @@ namespace Calculator
             {
                 numberTextBox.Focus();
             }
+            else
+            {
+                enterButton.Focus();
+            }
         }
 
         /// <summary>

@@ -12,6 +12,12 @@ namespace guiLib
 		{
 		}
 
+		// keeps the size given, as the palette has no preferred size of its own
+		public override System.Drawing.Size GetPreferredSize(System.Drawing.Size constrainingSize)
+		{
+			return this.Size;
+		}
+
 		public ColorChooser ColorChooser
 		{
 			get { return Control as ColorChooser; }

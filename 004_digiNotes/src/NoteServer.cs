@@ -100,6 +100,8 @@ namespace digiNotes
             // Saving must come before disposing the notes, because Note_Disposed deletes a note's
             // file.
             SaveSession();
+            // Locked again, so a note that loses focus while it is disposed is not saved.
+            saveLOCK = true;
             // Clearing the map first makes Note_Disposed throw KeyNotFoundException inside its try
             // during the loop below, so closing the application keeps every note file instead of
             // deleting it.

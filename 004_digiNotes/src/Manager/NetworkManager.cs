@@ -411,7 +411,8 @@ namespace digiNotes.Manager
 
             ToolStripTextBox textBox = new ToolStripTextBox();
             textBox.Size = new System.Drawing.Size(159, 22);
-            textBox.KeyDown += new KeyEventHandler(addressTextBox_KeyDown);
+            //on key up: under Mono the menu takes the Enter key down and closes itself
+            textBox.KeyUp += new KeyEventHandler(addressTextBox_KeyDown);
             item.DropDownItems.Add(textBox);
 
 
@@ -523,6 +524,9 @@ namespace digiNotes.Manager
             {
                 NetworkOptions options = optionsUI as NetworkOptions;
 
+                //default port, before enabling starts the listener on it
+                this.defaultPort = options.DefaultPort;
+
                 //network enabled
                 this.Enabeld = options.NetworkManagerEnabled;
 
@@ -531,9 +535,6 @@ namespace digiNotes.Manager
 
                 //automatically add the address if receiving notes?
                 this.autoAddNewHosts = options.AutoAddNewHosts;
-
-                //default port
-                this.defaultPort = options.DefaultPort;
 
                 //the addressbook
                 this.addressBook.Clear();
@@ -581,9 +582,10 @@ namespace digiNotes.Manager
 
         public void Load(XmlElement node)
         {
+            //the port first, enabling starts the listener on it
+            this.DefaultPort = Convert.ToInt32(node.Attributes["defaultPort"].Value);
             this.Enabeld = Convert.ToBoolean(node.Attributes["enabled"].Value);
             this.AutoReceiveEnabled = Convert.ToBoolean(node.Attributes["autoReceive"].Value);
-            this.DefaultPort = Convert.ToInt32(node.Attributes["defaultPort"].Value);
 
             //get the addressbook
             foreach (XmlNode subNode in node.ChildNodes)

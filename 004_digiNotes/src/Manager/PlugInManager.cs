@@ -20,7 +20,7 @@ namespace digiNotes.Manager
 
         private void LoadPlugIns()
         {
-            string folder = Path.Combine(Application.StartupPath, "PlugIns");
+            string folder = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "PlugIns");
             if (!Directory.Exists(folder))
             {
                 return;

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using digiNotes;
+
+/// <summary>
+/// Runs the program's NoteServer in the test process. The program saves to the relative "save"
+/// folder and cfg.xml and reads Application.StartupPath\save, so, as it is started from its own
+/// folder, the tests run it from Application.StartupPath, which they leave clean.
+/// </summary>
+static class TestApp
+{
+    public static void Clean()
+    {
+        Environment.CurrentDirectory = Application.StartupPath;
+        if (Directory.Exists("save"))
+        {
+            Directory.Delete("save", true);
+        }
+        File.Delete("cfg.xml");
+    }
+
+    /// <summary>
+    /// A fresh start; cfg is the cfg.xml to start with, or null for none.
+    /// </summary>
+    public static NoteServer Start(string cfg = null)
+    {
+        Clean();
+        if (cfg != null)
+        {
+            File.WriteAllText("cfg.xml", cfg);
+        }
+        return new NoteServer();
+    }
+
+    public static void Exit(NoteServer server)
+    {
+        server.Exit();
+        Clean();
+    }
+
+    public static NoteForm[] Notes()
+    {
+        return Application.OpenForms.OfType<NoteForm>().ToArray();
+    }
+
+    public static void PumpUntil(Func<bool> done, int milliseconds = 10000)
+    {
+        DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+        while (!done() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+    }
+
+    /// <summary>
+    /// Settings as Options writes them: no questions before closing, and the given manager nodes.
+    /// </summary>
+    public static string Cfg(string managers)
+    {
+        return "<cfg><Header askBeforeClosing=\"False\" askBeforePageClosing=\"False\" backgroundEffect=\"False\" defautlOpacity=\"1\" defaultAlwaysOnTop=\"False\" defaultTitle=\"UseDate\" defaultColor=\"RANDOM\" />"
+            + "<Manager>" + managers + "</Manager></cfg>";
+    }
+
+    public static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)
+    {
+        return items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+    }
+}
