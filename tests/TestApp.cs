@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using digiNotes;
@@ -35,9 +36,19 @@ static class TestApp
         return new NoteServer();
     }
 
-    public static void Exit(NoteServer server)
+    /// <summary>
+    /// Exit ends with Application.Exit: its quit message is taken here, where the program's own
+    /// message loop would take it, and not by the next test's dialog.
+    /// </summary>
+    public static void Quit(NoteServer server)
     {
         server.Exit();
+        Application.Run();
+    }
+
+    public static void Exit(NoteServer server)
+    {
+        Quit(server);
         Clean();
     }
 
@@ -63,6 +74,23 @@ static class TestApp
     {
         return "<cfg><Header askBeforeClosing=\"False\" askBeforePageClosing=\"False\" backgroundEffect=\"False\" defautlOpacity=\"1\" defaultAlwaysOnTop=\"False\" defaultTitle=\"UseDate\" defaultColor=\"RANDOM\" />"
             + "<Manager>" + managers + "</Manager></cfg>";
+    }
+
+    /// <summary>
+    /// A control or menu of the program's that it keeps in a private field.
+    /// </summary>
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+    }
+
+    /// <summary>
+    /// Raises a control's mouse event as the user's mouse would (OnMouseMove, OnMouseClick ...).
+    /// </summary>
+    public static void Mouse(Control control, string onEvent, MouseButtons button, int x, int y)
+    {
+        typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
     }
 
     public static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string text)

@@ -66,6 +66,7 @@ namespace guiLib
 		public void SetColorPalleteDelegate(ColorPaletteDelegate colorPalette)
 		{
 			getColorPalette = colorPalette;
+			UpdateColorPalette();
 		}
 
 		static public Bitmap CP_PINKtoYELLOW(int width, int height)

@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using digiNotes;
+using digiNotes.Core;
+using digiNotes.Manager;
+using Xunit;
+
+public class NoteServerTests
+{
+    static ContextMenuStrip Tray(NoteServer server)
+    {
+        return TestApp.Field<ContextMenuStrip>(server, "niconContextMenuStrip");
+    }
+
+    static TextEditor TextPage(NoteForm note)
+    {
+        return note.Pages.OfType<TextEditor>().Single();
+    }
+
+    [Fact]
+    public void StartBuildsTheTrayMenuWithEveryPageTypeAndThePlugIns()
+    {
+        NoteServer server = TestApp.Start();
+        try
+        {
+            ToolStripItemCollection tray = Tray(server).Items;
+            Assert.Equal(new[] { "New Note", "Options", "About", "", "View Controller", "Exit" }, tray.Cast<ToolStripItem>().Select(i => i.Text));
+            ToolStripMenuItem newNote = TestApp.MenuItem(tray, "New Note");
+            Assert.Equal(new[] { "Calculator", "Clock", "Text" }, newNote.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).OrderBy(t => t));
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void TrayNewNoteOpensANoteWithTheDateAndTheChosenPage()
+    {
+        NoteServer server = TestApp.Start(TestApp.Cfg("").Replace("RANDOM", Color.Khaki.ToArgb().ToString()));
+        try
+        {
+            TestApp.MenuItem(TestApp.MenuItem(Tray(server).Items, "New Note").DropDownItems, "Calculator").PerformClick();
+            NoteForm note = TestApp.Notes().Single();
+            Assert.Equal(DateTime.Today.Day + "." + DateTime.Today.Month + "." + DateTime.Today.Year, note.Title);
+            Assert.Equal(Color.Khaki.ToArgb(), note.NoteBackColor);
+            Assert.IsType<Calculator.CalculatorUI>(note.Pages.Single());
+            Assert.True(note.Visible);
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void NewPagesAreAddedBrowsedRoundAndClosed()
+    {
+        NoteServer server = TestApp.Start(TestApp.Cfg(""));
+        try
+        {
+            server.NewNote();
+            NoteForm note = TestApp.Notes().Single();
+            ToolStripMenuItem newPage = TestApp.MenuItem(note.ContextMenuStrip.Items, "New Page");
+            TestApp.MenuItem(newPage.DropDownItems, "Calculator").PerformClick();
+            TestApp.MenuItem(newPage.DropDownItems, "Clock").PerformClick();
+            Label pageLabel = TestApp.Field<Label>(note, "pageLabel");
+            Assert.Equal("3/3", pageLabel.Text);
+
+            TestApp.Field<Button>(note, "nextButton").PerformClick();
+            Assert.Equal("1/3", pageLabel.Text);
+            TestApp.Field<Button>(note, "backButton").PerformClick();
+            Assert.Equal("3/3", pageLabel.Text);
+
+            TestApp.Field<Button>(note, "closePageButton").PerformClick();
+            Assert.Equal("2/2", pageLabel.Text);
+            Assert.Equal(new[] { typeof(TextEditor), typeof(Calculator.CalculatorUI) }, note.Pages.Select(p => p.GetType()));
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void AddNoteButtonOpensANoteBesideIt()
+    {
+        NoteServer server = TestApp.Start();
+        try
+        {
+            server.NewNote(new Point(100, 120));
+            NoteForm note = TestApp.Notes().Single();
+            TestApp.Field<Button>(note, "addNoteButton").PerformClick();
+            NoteForm beside = TestApp.Notes().Single(n => n != note);
+            Assert.Equal(new Point(100 + note.Size.Width + 15, 120), beside.Position);
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void SessionComesBackAfterExit()
+    {
+        NoteServer server = TestApp.Start(TestApp.Cfg("").Replace("defaultTitle=\"UseDate\"", "defaultTitle=\"Todo\""));
+        server.NewNote(new Point(300, 310));
+        NoteForm note = TestApp.Notes().Single();
+        TextPage(note).MainTextBox.Text = "milk\r\neggs";
+        TestApp.MenuItem(TestApp.MenuItem(note.ContextMenuStrip.Items, "New Page").DropDownItems, "Calculator").PerformClick();
+        note.SelectedPage = 0;
+        note.NoteBackColor = Color.LightBlue.ToArgb();
+        note.Opacity = 0.8;
+        note.Size = new Size(280, 260);
+        note.NoteState = NoteState.Small;
+        Size size = note.Size;
+        TestApp.Quit(server);
+        Assert.Empty(TestApp.Notes());
+        Assert.True(File.Exists("cfg.xml"));
+        Assert.Single(Directory.GetFiles("save"));
+
+        server = new NoteServer();
+        try
+        {
+            note = TestApp.Notes().Single();
+            Assert.Equal("Todo", note.Title);
+            Assert.Equal(Color.LightBlue.ToArgb(), note.NoteBackColor);
+            Assert.Equal(0.8, note.Opacity, 2);
+            Assert.Equal(NoteState.Small, note.NoteState);
+            Assert.Equal(new Point(300, 310), note.Position);
+            note.NoteState = NoteState.Normal;
+            Assert.Equal(size, note.Size);
+            Assert.Equal(0, note.SelectedPage);
+            Assert.Equal("milk\r\neggs", TextPage(note).MainTextBox.Text);
+            Assert.IsType<Calculator.CalculatorUI>(note.Pages[1]);
+
+            // the restored settings give the next note its title
+            server.NewNote();
+            Assert.Equal("Todo", TestApp.Notes().Single(n => n != note).Title);
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void NoteIsSavedWhenItLosesFocusAndItsFileGoesWhenItIsClosed()
+    {
+        NoteServer server = TestApp.Start(TestApp.Cfg(""));
+        try
+        {
+            server.NewNote();
+            NoteForm note = TestApp.Notes().Single();
+            TextPage(note).MainTextBox.Text = "saved on its own";
+            typeof(Form).GetMethod("OnDeactivate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(note, new object[] { EventArgs.Empty });
+            Assert.Contains("saved on its own", File.ReadAllText("save/note0.xml"));
+
+            TestApp.MenuItem(note.ContextMenuStrip.Items, "Close").PerformClick();
+            Assert.Empty(TestApp.Notes());
+            Assert.False(File.Exists("save/note0.xml"));
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void NoteThatCannotBeReadStillOpensWithARandomColourWhenItsColourIsEmpty()
+    {
+        NoteServer server = TestApp.Start();
+        try
+        {
+            server.LoadNoteFromXmlString("<digiNote><Header title=\"t\" backcolor=\"0\" opacity=\"1\" alwaysOnTop=\"False\" noteState=\"Trash\"><Bounds x=\"-5000\" y=\"-5000\" width=\"200\" height=\"180\" /></Header><Pages selectedPage=\"0\"><Gone guid=\"00000000-0000-0000-0000-000000000001\" /></Pages></digiNote>");
+            NoteForm note = TestApp.Notes().Single();
+            Assert.NotEqual(0, note.NoteBackColor);
+            Assert.Equal(NoteState.Trash, note.NoteState);
+            // off every screen: the default place
+            Assert.Equal(new Point(250, 250), note.Position);
+            // a page type that is not loaded is left out
+            Assert.Empty(note.Pages);
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void TrayDoubleClickShowsThenHidesAllNotes()
+    {
+        NoteServer server = TestApp.Start();
+        try
+        {
+            server.NewNote();
+            NoteForm note = TestApp.Notes().Single();
+            note.Hide();
+            server.ToggleView();
+            Assert.True(note.Visible);
+            server.ToggleView();
+            Assert.False(note.Visible);
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
+    public void AboutShowsTheNameAndVersion()
+    {
+        NoteServer server = TestApp.Start();
+        try
+        {
+            TestApp.MenuItem(Tray(server).Items, "About").PerformClick();
+            AboutBox about = Application.OpenForms.OfType<AboutBox>().Single();
+            Assert.Equal("digiNotes", TestApp.Field<Label>(about, "labelProductName").Text);
+            Assert.Equal("Version " + typeof(NoteServer).Assembly.GetName().Version.ToString(3), TestApp.Field<Label>(about, "labelVersion").Text);
+            about.Close();
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+}
