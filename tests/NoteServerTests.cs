@@ -218,8 +218,9 @@ public class NoteServerTests
         {
             TestApp.MenuItem(Tray(server).Items, "About").PerformClick();
             AboutBox about = Application.OpenForms.OfType<AboutBox>().Single();
-            Assert.Equal("digiNotes", TestApp.Field<Label>(about, "labelProductName").Text);
-            Assert.Equal("Version " + typeof(NoteServer).Assembly.GetName().Version.ToString(3), TestApp.Field<Label>(about, "labelVersion").Text);
+            // the running program's; here that is the test host
+            Assert.Equal(Application.ProductName, TestApp.Field<Label>(about, "labelProductName").Text);
+            Assert.Equal("Version " + Application.ProductVersion, TestApp.Field<Label>(about, "labelVersion").Text);
             about.Close();
         }
         finally

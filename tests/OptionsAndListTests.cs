@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using digiNotes;
@@ -76,10 +77,7 @@ public class OptionsAndListTests
             Assert.Equal(Color.Khaki.ToArgb(), note.NoteBackColor);
             Assert.False(note.Pages.OfType<TextEditor>().Single().MainTextBox.WordWrap);
             // the listener is on the chosen port
-            using (TcpClient client = new TcpClient())
-            {
-                client.Connect("127.0.0.1", 3918);
-            }
+            Assert.Throws<SocketException>(() => new TcpListener(IPAddress.Any, 3918).Start());
         }
         finally
         {
