@@ -86,6 +86,31 @@ public class NoteServerTests
     }
 
     [Fact]
+    public void ANewNoteKeepsItsButtonsAndGripInsideItAlsoWhenResized()
+    {
+        NoteServer server = TestApp.Start(TestApp.Cfg(""));
+        try
+        {
+            server.NewNote();
+            NoteForm note = TestApp.Notes().Single();
+            foreach (Size size in new[] { note.Size, new Size(320, 290) })
+            {
+                note.Size = size;
+                foreach (string name in new[] { "closeButton", "addNoteButton", "scalePanel" })
+                {
+                    Control control = TestApp.Field<Control>(note, name);
+                    Rectangle bounds = note.RectangleToClient(control.RectangleToScreen(control.ClientRectangle));
+                    Assert.True(note.ClientRectangle.Contains(bounds), name + " at " + bounds + " in a note of " + note.ClientSize);
+                }
+            }
+        }
+        finally
+        {
+            TestApp.Exit(server);
+        }
+    }
+
+    [Fact]
     public void AddNoteButtonOpensANoteBesideIt()
     {
         NoteServer server = TestApp.Start();
@@ -134,6 +159,8 @@ public class NoteServerTests
             note.NoteState = NoteState.Normal;
             Assert.Equal(size, note.Size);
             Assert.Equal(0, note.SelectedPage);
+            Assert.Equal("1/2", TestApp.Field<Label>(note, "pageLabel").Text);
+            Assert.Same(TextPage(note), TestApp.Field<Panel>(note, "editorPanel").Controls[0]);
             Assert.Equal("milk\r\neggs", TextPage(note).MainTextBox.Text);
             Assert.IsType<Calculator.CalculatorUI>(note.Pages[1]);
 

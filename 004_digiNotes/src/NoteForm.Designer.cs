@@ -234,7 +234,6 @@ namespace digiNotes
             // mainPanel
             // 
             this.mainPanel.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.mainPanel.AutoSize = true;
             this.mainPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.mainPanel.Controls.Add(this.headPanel);
             this.mainPanel.Controls.Add(this.scalePanel);

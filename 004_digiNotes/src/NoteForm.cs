@@ -297,9 +297,10 @@ namespace digiNotes
         private void scalePanel_MouseDown(object sender, MouseEventArgs e)
         {
             scaleBasePoint = Cursor.Position;
-            // While dragging the grip, mainPanel is hidden and the form is drawn at 40% opacity.
+            // While dragging the grip, the page area is hidden and the form is drawn at 40% opacity.
+            // mainPanel, which holds the grip, stays shown: the grip keeps the mouse until MouseUp.
             // The previous opacity is kept in opacityTemp and restored on MouseUp.
-            mainPanel.Visible = false;
+            editorPanel.Visible = false;
             scaling = true;
             opacityTemp = Opacity;
             Opacity = 0.4;
@@ -333,7 +334,7 @@ namespace digiNotes
         {
             Opacity = opacityTemp;
             scaling = false;
-            mainPanel.Visible = true;
+            editorPanel.Visible = true;
             this.Invalidate(true);
         }
 
@@ -870,9 +871,9 @@ namespace digiNotes
             }
             set
             {
-                // Out-of-range values keep the current page. The panel is not redrawn until the
-                // next page change.
+                // Out-of-range values keep the current page.
                 selected = value >= 0 && value < editorList.Count ? value : selected;
+                UpdateEditorPanel();
             }
         }
 

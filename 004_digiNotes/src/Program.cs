@@ -32,7 +32,8 @@ namespace digiNotes
 
                     using (pipeServer = new NamedPipeServerStream("digiNotes_com", PipeDirection.In, 1, PipeTransmissionMode.Byte))
                     {
-                        if (Environment.OSVersion.Version.Major == 6 &&
+                        if (Environment.OSVersion.Platform == PlatformID.Win32NT &&
+                            Environment.OSVersion.Version.Major == 6 &&
                             Environment.OSVersion.Version.Minor == 1)
                         {
                             m.ReleaseMutex();
