@@ -30,6 +30,11 @@ public class NoteServerTests
             Assert.Equal(new[] { "New Note", "Options", "About", "", "View Controller", "Exit" }, tray.Cast<ToolStripItem>().Select(i => i.Text));
             ToolStripMenuItem newNote = TestApp.MenuItem(tray, "New Note");
             Assert.Equal(new[] { "Calculator", "Clock", "Text" }, newNote.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).OrderBy(t => t));
+
+            // a plug-in added later gets the server too
+            ServerKeepingPlugIn plugIn = new ServerKeepingPlugIn();
+            server.AddPlugIn(plugIn);
+            Assert.Same(server, plugIn.Server);
         }
         finally
         {
@@ -175,6 +180,54 @@ public class NoteServerTests
     }
 
     [Fact]
+    public void SessionComesBackWhenStartedFromAnotherFolderAndPastAFileThatCannotBeRead()
+    {
+        TestApp.Clean();
+        // the program's folder has its save folder from earlier runs
+        Directory.CreateDirectory("save");
+        string elsewhere = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "digiNotes elsewhere")).FullName;
+        Environment.CurrentDirectory = elsewhere;
+        NoteServer server = new NoteServer();
+        try
+        {
+            server.NewNote();
+            server.NewNote();
+            string[] texts = { "first", "second" };
+            for (int i = 0; i < 2; i++)
+            {
+                TextPage(TestApp.Notes()[i]).MainTextBox.Text = texts[i];
+            }
+            TestApp.Quit(server);
+
+            // a third file that cannot be read, first in the order the folder is read in
+            string save = Path.Combine(Application.StartupPath, "save");
+            File.WriteAllText(Path.Combine(save, "note2.xml"), "<digiNote><Header");
+            string[] files = Directory.GetFiles(save);
+            string[] contents = files.Select(File.ReadAllText).OrderBy(c => c.StartsWith("<digiNote><Header") ? 0 : 1).ToArray();
+            for (int i = 0; i < files.Length; i++)
+            {
+                File.WriteAllText(files[i], contents[i]);
+            }
+
+            // without a question on the way
+            int boxes = 0;
+            Timer timer = new Timer();
+            timer.Tick += delegate { boxes += TestApp.CloseBoxes(""); };
+            timer.Start();
+            Environment.CurrentDirectory = elsewhere;
+            server = new NoteServer();
+            timer.Dispose();
+            Assert.Equal(0, boxes);
+            Assert.Equal(texts, TestApp.Notes().Select(n => TextPage(n).MainTextBox.Text).OrderBy(t => t));
+        }
+        finally
+        {
+            TestApp.Exit(server);
+            Directory.Delete(elsewhere, true);
+        }
+    }
+
+    [Fact]
     public void NoteIsSavedWhenItLosesFocusAndItsFileGoesWhenItIsClosed()
     {
         NoteServer server = TestApp.Start(TestApp.Cfg(""));
@@ -255,4 +308,23 @@ public class NoteServerTests
             TestApp.Exit(server);
         }
     }
+}
+
+/// <summary>
+/// A plug-in that is its own manager and keeps the server it is given.
+/// </summary>
+class ServerKeepingPlugIn : IPlugIn, IManager
+{
+    public string Name { get { return "Kept"; } }
+    public string Version { get { return "1"; } }
+    public string Autor { get { return ""; } }
+    public string Description { get { return ""; } }
+    public IManager GetManager() { return this; }
+    public Guid Guid { get { return new Guid("5b0e6a52-9d8c-4f0a-9a51-2f4d3c1e7a10"); } }
+    public INoteServer Server { get; set; }
+    public void Load(System.Xml.XmlElement element) { }
+    public System.Xml.XmlDocument Save() { return null; }
+    public object GetOptionsUI() { return null; }
+    public void ApplyOptions(object optionsUI) { }
+    public void Dispose() { }
 }

@@ -68,6 +68,20 @@ static class TestApp
     }
 
     /// <summary>
+    /// Closes the program's open message boxes with this caption, on whichever thread shows
+    /// them, as the user's OK would; returns how many.
+    /// </summary>
+    public static int CloseBoxes(string caption)
+    {
+        Form[] boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().DeclaringType == typeof(MessageBox) && f.Text == caption && f.Visible).ToArray();
+        foreach (Form box in boxes)
+        {
+            box.Invoke((Action)box.Close);
+        }
+        return boxes.Length;
+    }
+
+    /// <summary>
     /// Settings as Options writes them: no questions before closing, and the given manager nodes.
     /// </summary>
     public static string Cfg(string managers)

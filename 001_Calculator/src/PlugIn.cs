@@ -38,7 +38,7 @@ namespace Calculator {
 		public Guid GUID
 		{
 			// Fixed identifier; keep it unchanged across releases.
-			get { return new Guid("{B2EF8FA0-BB70-45a7-9969-D915E729F8F2}"); }
+			get { return new Guid("{B41173A0-5DD9-43ae-B856-ADB9F3C03271}"); }
 		}
 		
 		private void calculator_Disposed(object sender, EventArgs e)

@@ -59,11 +59,13 @@ namespace Clock
             while(e.Graphics.MeasureString(str, font).Width < w)
             {
                 cnt += 2;
+                font.Dispose();
                 font = new Font("Arial", cnt);
             }
             // Centres the text. With a 200-pixel panel and 180-pixel text, x is (200 - 180) / 2 =
             // 10. y subtracts half the font height from the panel's middle.
             e.Graphics.DrawString(str, font, Brushes.Black, new Point((int)(w - e.Graphics.MeasureString(str, font).Width)/2, this.Height / 2 - font.Height / 2));
+            font.Dispose();
         }
 
         public override System.Xml.XmlElement getXMLData(System.Xml.XmlDocument doc)
@@ -83,6 +85,8 @@ namespace Clock
                 {
                     components.Dispose();
                 }
+                // stops the ticks, which would otherwise go on for a closed panel
+                timer.Dispose();
             }
             base.Dispose( disposing );
         }

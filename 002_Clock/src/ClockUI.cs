@@ -67,11 +67,13 @@ namespace Clock
             while (e.Graphics.MeasureString(zeit,schrift).Width < width)
 			{
 			    fontsize += 2;
+                schrift.Dispose();
                 schrift = new Font("Arial", fontsize);
             }
             // Centres the text on both axes; if the final text is wider than the control, x comes
             // out slightly negative.
             e.Graphics.DrawString(zeit, schrift, Brushes.Black, new Point((int)(width - e.Graphics.MeasureString(zeit, schrift).Width) / 2, Height / 2 - schrift.Height / 2));
+            schrift.Dispose();
 
         }
 
@@ -108,6 +110,8 @@ namespace Clock
             if (disposing && (components != null))
             {
                 components.Dispose();
+                // stops the ticks, which would otherwise go on for a closed page
+                timer.Dispose();
             }
             base.Dispose(disposing);
         }

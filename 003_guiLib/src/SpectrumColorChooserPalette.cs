@@ -28,9 +28,12 @@ namespace guiLib
 		private void UpdateColorPalette()
 		{
 			// The bitmap is sized to the control, not the picture box, and replaced on every
-			// resize so pixel lookups match what is shown.
+			// resize so pixel lookups match what is shown; the one it replaces is released.
+			Bitmap oldPalette = colorPalette;
 			colorPalette = getColorPalette(this.Width, this.Height);
 			pictureBox1.Image = colorPalette;
+			if (oldPalette != null)
+				oldPalette.Dispose();
 		}
 
 		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)

@@ -53,10 +53,15 @@ namespace guiLib
 		System.Windows.Forms.Integration.ElementHost host = new System.Windows.Forms.Integration.ElementHost();
 		System.Windows.Forms.ImageLayout _backgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 
+		[System.Runtime.InteropServices.DllImport("gdi32.dll")]
+		static extern bool DeleteObject(IntPtr hObject);
+
 		private System.Windows.Media.Imaging.BitmapSource convertBitmapToBitmapSource(System.Drawing.Bitmap bitmap)
 		{
-			// GetHbitmap creates a GDI handle that is not released here.
-			System.Windows.Media.Imaging.BitmapSource bmpSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+			// GetHbitmap creates a GDI handle; the BitmapSource holds a copy, so it is released here.
+			IntPtr hBitmap = bitmap.GetHbitmap();
+			System.Windows.Media.Imaging.BitmapSource bmpSource = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+			DeleteObject(hBitmap);
 
 			return bmpSource;
 		}
@@ -135,13 +140,16 @@ namespace guiLib
 				}
 
 
-				// A clone is kept so the caller can dispose or change its image; the cast below
-				// yields null for non-Bitmap images.
+				// A clone is kept so the caller can dispose or change its image; an image that is
+				// not a Bitmap (a metafile) is drawn into one for the conversion.
 				_backgroundImage = (System.Drawing.Image)value.Clone();
 
 				ImageBrush imgBrush = new ImageBrush();
 
-				imgBrush.ImageSource = convertBitmapToBitmapSource(_backgroundImage as System.Drawing.Bitmap);
+				using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(_backgroundImage))
+				{
+					imgBrush.ImageSource = convertBitmapToBitmapSource(bitmap);
+				}
 
 				wpfButton.Background = imgBrush;
 
@@ -175,10 +183,13 @@ namespace guiLib
 					case System.Windows.Forms.ImageLayout.Stretch:
 						imgBrush.Stretch = System.Windows.Media.Stretch.Fill;
 						imgBrush.TileMode = System.Windows.Media.TileMode.None;
+						// the whole button again, after Tile's half-size viewport
+						imgBrush.Viewport = new Rect(0.0, 0.0, 1.0, 1.0);
 						break;
 					case System.Windows.Forms.ImageLayout.Center:
 						imgBrush.Stretch = System.Windows.Media.Stretch.None;
 						imgBrush.TileMode = System.Windows.Media.TileMode.None;
+						imgBrush.Viewport = new Rect(0.0, 0.0, 1.0, 1.0);
 						break;
 					case System.Windows.Forms.ImageLayout.Tile:
 						imgBrush.Stretch = System.Windows.Media.Stretch.None;
@@ -187,7 +198,10 @@ namespace guiLib
 						imgBrush.Viewport = new Rect(0.0, 0.0, 0.5, 0.5);
 						break;
 					case System.Windows.Forms.ImageLayout.Zoom:
-						// Zoom leaves the brush as it was.
+						// As large as it fits, keeping its aspect ratio.
+						imgBrush.Stretch = System.Windows.Media.Stretch.Uniform;
+						imgBrush.TileMode = System.Windows.Media.TileMode.None;
+						imgBrush.Viewport = new Rect(0.0, 0.0, 1.0, 1.0);
 						break;
 				}
 				wpfButton.Background = imgBrush;
@@ -248,17 +262,24 @@ namespace guiLib
 			}
 			set
 			{
-				// Italic and bold are only ever switched on here, never reset by a later font
-				// without them.
+				// Italic and bold are switched on or, by a later font without them, off again.
 				wpfButton.FontFamily = new System.Windows.Media.FontFamily(value.Name);
 				wpfButton.FontSize = value.Size;
 				if (value.Italic)
 				{
 					wpfButton.FontStyle = System.Windows.FontStyles.Italic;
 				}
+				else
+				{
+					wpfButton.FontStyle = System.Windows.FontStyles.Normal;
+				}
 				if (value.Bold)
 				{
 					wpfButton.FontWeight = System.Windows.FontWeights.Bold;
+				}
+				else
+				{
+					wpfButton.FontWeight = System.Windows.FontWeights.Normal;
 				}
 
 				_font = value;

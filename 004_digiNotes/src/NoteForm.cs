@@ -175,6 +175,8 @@ namespace digiNotes
                         graphics.DrawRectangle(Pens.Black, 4, 0, width - 1, height - 1);
                         graphics.FillRectangle(foregroundBrush, 2, 2, width - 1, height);
                         graphics.DrawRectangle(Pens.Black, 2, 2, width - 1, height - 1);
+                        backgroundBrush.Dispose();
+                        foregroundBrush.Dispose();
                     }
                     break;
                 case NoteState.Small:
@@ -194,16 +196,25 @@ namespace digiNotes
                             for (int j = 0; j < pic.Height; j++)
                             {
                                 Color c = pic.GetPixel(i, j);
-                                if (c != BackColor)
+                                // by value, as a named colour such as the default never equals a pixel
+                                if (c.ToArgb() != BackColor.ToArgb())
                                 {
-                                    graphics.FillRectangle(new SolidBrush(c), i, j, 1, 1);
+                                    using (Brush pixelBrush = new SolidBrush(c))
+                                    {
+                                        graphics.FillRectangle(pixelBrush, i, j, 1, 1);
+                                    }
                                 }
                             }
                         }
+                        gra.Dispose();
+                        pic.Dispose();
                     }
                     else
                     {
-                        graphics.FillRectangle(new SolidBrush(BackColor), new Rectangle(0, 0, 96, 96));
+                        using (Brush brush = new SolidBrush(BackColor))
+                        {
+                            graphics.FillRectangle(brush, new Rectangle(0, 0, 96, 96));
+                        }
                         graphics.DrawImage(digiNotes.Properties.Resources.trash, new Rectangle(0, 0, 96, 96));
                     }
                     break;
@@ -372,7 +383,8 @@ namespace digiNotes
             }
             // After a page is removed, the previous page is shown, wrapping to the last page. The
             // button is disabled with a single page, so the list is not emptied from here. The
-            // removed editor is not disposed.
+            // removed editor is disposed once the next page is shown.
+            Control removedPage = editorList[selected] as Control;
             editorList.RemoveAt(selected);
             selected--;
             if (selected < 0)
@@ -380,6 +392,7 @@ namespace digiNotes
                 selected = editorList.Count - 1;
             }
             UpdateEditorPanel();
+            removedPage.Dispose();
         }
 
         private void closeToolStripMenuItem_Click(object sender, EventArgs e)
@@ -471,8 +484,11 @@ namespace digiNotes
             Graphics graphics = e.Graphics;
             if (scaling)
             {
-                graphics.FillRectangle(new SolidBrush(BackColor), 0, 0, Width, Height);
-                graphics.DrawRectangle(new Pen(Color.Black, 1), 0, 0, Width - 1, Height - 1);
+                using (Brush brush = new SolidBrush(BackColor))
+                {
+                    graphics.FillRectangle(brush, 0, 0, Width, Height);
+                }
+                graphics.DrawRectangle(Pens.Black, 0, 0, Width - 1, Height - 1);
                 return;
             }
             drawNote(graphics);

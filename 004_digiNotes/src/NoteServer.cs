@@ -86,6 +86,9 @@ namespace digiNotes
             // Inserted at index 0 so "New Note" is the first entry above Options.
             niconContextMenuStrip.Items.Insert(0, menuRootItem);
 
+            // The session is kept beside the program (cfg.xml and the save folder), whatever
+            // folder it was started from.
+            Environment.CurrentDirectory = Application.StartupPath;
             // restore previous session
             RestoreSession();
             // Ending the Windows session runs Exit, so notes and settings are saved before
@@ -611,7 +614,15 @@ namespace digiNotes
                     FileInfo fi = new FileInfo(fileName);
                     if (fi.Extension == ".xml")
                     {
-                        LoadNoteFromXmlFile(fileName);
+                        // A file that cannot be read is left in the folder and skipped, so the
+                        // notes after it still come back.
+                        try
+                        {
+                            LoadNoteFromXmlFile(fileName);
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
             }
@@ -644,7 +655,7 @@ namespace digiNotes
 
         public void AddPlugIn(IPlugIn plugIn)
         {
-            managerList.Add(plugIn.GetManager());
+            AddManager(plugIn.GetManager());
             UpdateManagerLists();
         }
 

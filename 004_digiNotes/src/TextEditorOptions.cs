@@ -29,9 +29,8 @@ namespace digiNotes {
             el.SetAttribute("viewBorder", viewBorderCheckBox.Checked.ToString());
             XmlElement fontEl = doc.CreateElement("font");
             fontEl.SetAttribute("name", fontPreviewTextBox.Font.Name);
-            // Size is truncated to a whole number, so 10.5 pt is written as "10", which the Int32
-            // parse in loadOptionPane reads back.
-            fontEl.SetAttribute("size", ((int)fontPreviewTextBox.Font.Size).ToString());
+            // The size keeps its fraction, so 10.5 pt comes back as 10.5 pt, in any culture.
+            fontEl.SetAttribute("size", fontPreviewTextBox.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
             fontEl.SetAttribute("bold", fontPreviewTextBox.Font.Bold.ToString());
             fontEl.SetAttribute("italic", fontPreviewTextBox.Font.Italic.ToString());
             el.AppendChild(fontEl);
@@ -52,7 +51,7 @@ namespace digiNotes {
             // child.
             XmlNode fontNode = node.ChildNodes[0];
             string fontName = fontNode.Attributes["name"].Value;
-            int fontSize = Convert.ToInt32(fontNode.Attributes["size"].Value);
+            float fontSize = Convert.ToSingle(fontNode.Attributes["size"].Value, System.Globalization.CultureInfo.InvariantCulture);
             bool fontBold = Convert.ToBoolean(fontNode.Attributes["bold"].Value);
             bool fontItalic = Convert.ToBoolean(fontNode.Attributes["italic"].Value);
             FontStyle fs = FontStyle.Regular;

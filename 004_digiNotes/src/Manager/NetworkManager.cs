@@ -96,11 +96,22 @@ namespace digiNotes.Manager
         //sends all messages in the queue
         private void SendNotes()
         {
-            while (messages.Count > 0)
+            while (true)
             {
-                TcpClient tcpClient = new TcpClient();
+                NoteNetworkMessage message;
 
-                NoteNetworkMessage message = messages[0];
+                //the queue is shared with SendNote, which starts a new thread once this one is gone
+                lock (messages)
+                {
+                    if (messages.Count == 0)
+                    {
+                        tcpSendThread = null;
+                        return;
+                    }
+                    message = messages[0];
+                }
+
+                TcpClient tcpClient = new TcpClient();
 
                 try
                 {
@@ -110,6 +121,10 @@ namespace digiNotes.Manager
                         tcpClient.Connect(message.Destination, defaultPort);
 
                 
+                    UnicodeEncoding encoder = new UnicodeEncoding();
+
+                    //transmit the xml
+                    tcpClient.Client.Send(encoder.GetBytes(server.SaveNoteToXmlString(message.Note)));
                 }                
                 catch 
                 {
@@ -117,15 +132,12 @@ namespace digiNotes.Manager
                     
                     tcpClient.Close();
 
-                    messages.Remove(message);
-                    break;
+                    lock (messages)
+                        messages.Remove(message);
+                    //go on with the next note in the queue
+                    continue;
                 }
 
-
-                UnicodeEncoding encoder = new UnicodeEncoding();
-
-                //transmit the xml
-                tcpClient.Client.Send(encoder.GetBytes(server.SaveNoteToXmlString(message.Note)));
 
                 //close the connection
                 tcpClient.Close();
@@ -133,7 +145,8 @@ namespace digiNotes.Manager
                 if (autoAddNewHosts)
                     AddHost(message.Destination);
                 
-                messages.Remove(message);
+                lock (messages)
+                    messages.Remove(message);
             }
         }
 
@@ -153,13 +166,17 @@ namespace digiNotes.Manager
 
             NoteNetworkMessage message = new NoteNetworkMessage(note,destination);
 
-            messages.Add(message);
-
-            if (tcpSendThread == null || tcpSendThread.ThreadState != ThreadState.Running)
+            lock (messages)
             {
-                tcpSendThread = new Thread(this.SendNotes);
-                tcpSendThread.Start();
+                messages.Add(message);
 
+                //a send thread that is still alive, even one waiting in Connect, sends this one too
+                if (tcpSendThread == null || !tcpSendThread.IsAlive)
+                {
+                    tcpSendThread = new Thread(this.SendNotes);
+                    tcpSendThread.Start();
+
+                }
             }
         }
 
@@ -211,7 +228,16 @@ namespace digiNotes.Manager
         private void ListenForClients()
         {
 
-            tcpListener.Start();
+            try
+            {
+                tcpListener.Start();
+            }
+            catch (SocketException)
+            {
+                //the port is taken, e.g. by another digiNotes
+                MessageBox.Show("Cannot listen on port " + defaultPort + ". Unable to receive notes!", "digiNotes::Error");
+                return;
+            }
 
             try
             {
@@ -262,17 +288,30 @@ namespace digiNotes.Manager
             StringBuilder sb = new StringBuilder();
 
             UnicodeEncoding encoder = new UnicodeEncoding();
+            //keeps a character whose bytes are split between two reads
+            Decoder decoder = encoder.GetDecoder();
+            char[] chars = new char[4096];
 
-            bytesRead = clientStream.Read(message, 0, 4096);
-
-            sb.Append(encoder.GetString(message, 0, bytesRead));
-
-            do
+            try
             {
                 bytesRead = clientStream.Read(message, 0, 4096);
-                sb.Append(encoder.GetString(message, 0, bytesRead));
+
+                sb.Append(chars, 0, decoder.GetChars(message, 0, bytesRead, chars, 0));
+
+                //the sender closes the connection after the whole note
+                do
+                {
+                    bytesRead = clientStream.Read(message, 0, 4096);
+                    sb.Append(chars, 0, decoder.GetChars(message, 0, bytesRead, chars, 0));
+                }
+                while (bytesRead > 0);
             }
-            while (clientStream.DataAvailable);
+            catch (System.IO.IOException)
+            {
+                //the connection broke off before the note was complete
+                client.Close();
+                return;
+            }
 
             client.Close();
             //if a messagebox is requested show it

@@ -35,7 +35,12 @@ namespace digiNotes.Manager
         public bool WordWrapEnable
         {
             get { return wordWrapCheckBox.Checked; }
-            set { wordWrapCheckBox.Checked = value; }
+            set
+            {
+                wordWrapCheckBox.Checked = value;
+                // also when the box keeps its state and raises no CheckedChanged
+                fontPreviewTextBox.WordWrap = value;
+            }
         }
 
         public bool ViewBorderEnable

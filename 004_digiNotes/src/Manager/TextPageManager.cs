@@ -38,9 +38,8 @@ namespace digiNotes.Manager
 
             XmlElement elFont = doc.CreateElement("font");
             elFont.SetAttribute("name", this.defaultFont.Name);
-            // Size is truncated to a whole number, so 12.5pt is saved as "12". Load reads it back
-            // as Int32, so the fraction is lost for good.
-            elFont.SetAttribute("size", ((int)this.defaultFont.Size).ToString());
+            // The size keeps its fraction, so 12.5pt comes back as 12.5pt, in any culture.
+            elFont.SetAttribute("size", this.defaultFont.Size.ToString(System.Globalization.CultureInfo.InvariantCulture));
             elFont.SetAttribute("bold", this.defaultFont.Bold.ToString());
             elFont.SetAttribute("italic", this.defaultFont.Italic.ToString());
 
@@ -64,7 +63,7 @@ namespace digiNotes.Manager
             // writes.
             XmlNode elFont = node.ChildNodes[0];
             string name = elFont.Attributes["name"].Value;
-            int size = Convert.ToInt32(elFont.Attributes["size"].Value);
+            float size = Convert.ToSingle(elFont.Attributes["size"].Value, System.Globalization.CultureInfo.InvariantCulture);
             bool bold = Convert.ToBoolean(elFont.Attributes["bold"].Value);
             bool italic = Convert.ToBoolean(elFont.Attributes["italic"].Value);
 
