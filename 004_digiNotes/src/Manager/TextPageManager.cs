@@ -148,7 +148,7 @@ namespace digiNotes.Manager
         {
             // The options object starts with the current settings and shares the same Font
             // instance.
-            return (object)(new TextEditorOptions() { Font = this.defaultFont, WordWrapEnable = this.wordWrap, ViewBorderEnable = this.viewBorder });
+            return new TextEditorOptions() { Font = this.defaultFont, WordWrapEnable = this.wordWrap, ViewBorderEnable = this.viewBorder };
         }
 
         public void ApplyOptions(object optionsUI)
